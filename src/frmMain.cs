@@ -1383,9 +1383,8 @@ namespace ExpImpCodeBars {
 			this.myResultGrid.SelectionForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.myResultGrid.Size = new System.Drawing.Size(542, 277);
 			this.myResultGrid.TabIndex = 0;
+			// Mono's DataGrid takes only one table style without a MappingName.
 			this.myResultGrid.TableStyles.AddRange(new System.Windows.Forms.DataGridTableStyle[] {
-            this.dataGridTableStyle3,
-            this.dataGridTableStyle2,
             this.dataGridTableStyle1});
 			this.myResultGrid.TabStop = false;
 			this.myResultGrid.CurrentCellChanged += new System.EventHandler(this.MyResultGridCurrentCellChanged);

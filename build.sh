@@ -1,0 +1,29 @@
+#!/usr/bin/env bash
+# Installs what is missing (Mono, Xvfb, PostgreSQL), starts PostgreSQL on 127.0.0.1 with the
+# stand-in database of stubs/db, and builds the plug-in, the host stand-in and the tests.
+# With "test" it then runs the tests under Xvfb, one at a time.
+set -euo pipefail
+cd "$(dirname "$0")"
+as_root() { if [ "$(id -u)" = 0 ]; then "$@"; else sudo "$@"; fi; }
+as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else sudo -u postgres "$@"; fi; }
+
+if ! dpkg -s mono-complete xvfb xauth postgresql >/dev/null 2>&1; then
+    as_root apt-get update -qq
+    as_root env DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql >/dev/null
+fi
+
+read -r version cluster _ < <(pg_lsclusters -h | head -n 1)
+pg_ctlcluster "$version" "$cluster" status >/dev/null 2>&1 || as_root pg_ctlcluster "$version" "$cluster" start
+as_postgres psql -qtAc "SELECT 1 FROM pg_roles WHERE rolname = 'expimp'" | grep -q 1 \
+    || as_postgres psql -qc "CREATE ROLE expimp LOGIN PASSWORD 'expimp'"
+as_postgres psql -qtAc "SELECT 1 FROM pg_database WHERE datname = 'expimp'" | grep -q 1 \
+    || as_postgres createdb -O expimp expimp
+PGPASSWORD=expimp psql -q -h 127.0.0.1 -U expimp -d expimp -v ON_ERROR_STOP=1 -f stubs/db/schema.sql -f stubs/db/seed.sql
+
+dotnet build -nologo -v q tests/ExpImpCodeBars.Tests.csproj
+
+if [ "${1:-}" = test ]; then
+    packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+    xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+        tests/bin/Debug/net48/ExpImpCodeBars.Tests.dll -parallel none
+fi
