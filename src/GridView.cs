@@ -48,6 +48,16 @@ namespace Sirius
             get { return dataView == null ? 0 : dataView.Count; }
         }
 
+        /// <summary>
+        /// The grid only shows the rows; on an empty list that allows new rows, Mono's grid would
+        /// start editing a row that isn't there when it gets the focus.
+        /// </summary>
+        protected override void OnDataSourceChanged(EventArgs e)
+        {
+            if (dataView != null) dataView.AllowNew = false;
+            base.OnDataSourceChanged(e);
+        }
+
         public void MakeSort()
         {
             if (dataView != null && TableStyles.Count > 0 && SortedColumn >= 0 && SortedColumn < TableStyles[0].GridColumnStyles.Count)

@@ -113,6 +113,7 @@ namespace ExpImpCodeBars.Tests
             Call("ChangeGUI");
             Grid.DataSource = Call("GetTableStructure");
             Call("FormatGrid", Grid);
+            Form.ActiveControl = Grid;
             Grid.SortChanged += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Form, "SortChanged");
             Call("SortList", Menu("mnUporzadkuj").DropDownItems[0], null);
             Set("_dvGrupy", DataInterface.GetDataView(Connection, "SELECT grt_Id, grt_Nazwa FROM sl_GrupaTw ORDER BY grt_Nazwa"));
