@@ -90,7 +90,8 @@ namespace Sirius
         {
             DataGridTableStyle style = e.Element as DataGridTableStyle;
             if (e.Action != CollectionChangeAction.Add || style == null) return;
-            if (RowHeight > 0) style.PreferredRowHeight = RowHeight;
+            // Mono's grid fails on a change of its table style while the list is empty
+            if (RowHeight > 0 && Count > 0) style.PreferredRowHeight = RowHeight;
             foreach (DataGridColumnStyle column in style.GridColumnStyles)
                 column.WidthChanged += ColumnWidthChanged;
         }
