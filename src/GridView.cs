@@ -60,13 +60,10 @@ namespace Sirius
 
         public void MakeSort()
         {
-            if (dataView != null && TableStyles.Count > 0 && SortedColumn >= 0 && SortedColumn < TableStyles[0].GridColumnStyles.Count)
-            {
-                string column = TableStyles[0].GridColumnStyles[SortedColumn].MappingName;
-                // a column that the bound table lacks (w_PLU in import mode) leaves the order as it is
-                if (dataView.Table.Columns.Contains(column))
-                    dataView.Sort = column + (SortAscent ? " ASC" : " DESC");
-            }
+            string column = TableStyles[0].GridColumnStyles[SortedColumn].MappingName;
+            // a column that the bound table lacks (w_PLU in import mode) leaves the order as it is
+            if (dataView.Table.Columns.Contains(column))
+                dataView.Sort = column + (SortAscent ? " ASC" : " DESC");
             if (SortChanged != null) SortChanged(this, EventArgs.Empty);
         }
 

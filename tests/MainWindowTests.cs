@@ -40,6 +40,9 @@ namespace ExpImpCodeBars.Tests
                 Assert.False(main.Menu("mnEksport").Available || main.Menu("mnOdswiez").Available);
                 Assert.IsType<ArrowColumn>(main.Grid.TableStyles[0].GridColumnStyles[0]);
                 Assert.False((bool)main.Get("m_bIsBoss") || (bool)main.Get("m_bCanEdit"));
+                // the import list has no PLU column to sort by
+                main.Menu("mnPLU").PerformClick();
+                Assert.True(main.Menu("mnPLU").Checked);
             }
         }
 
