@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Installs what is missing (Mono, Xvfb, PostgreSQL), starts PostgreSQL on 127.0.0.1 with the
+# Installs what is missing (Mono, Xvfb, xdotool, PostgreSQL), starts PostgreSQL on 127.0.0.1 with the
 # stand-in database of stubs/db, and builds the plug-in, the host stand-in and the tests.
 # With "test" it then runs the tests under Xvfb, one at a time.
 set -euo pipefail
@@ -7,9 +7,9 @@ cd "$(dirname "$0")"
 as_root() { if [ "$(id -u)" = 0 ]; then "$@"; else sudo "$@"; fi; }
 as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else sudo -u postgres "$@"; fi; }
 
-if ! dpkg -s mono-complete xvfb xauth postgresql >/dev/null 2>&1; then
+if ! dpkg -s mono-complete xvfb xauth xdotool postgresql >/dev/null 2>&1; then
     as_root apt-get update -qq
-    as_root env DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth postgresql >/dev/null
+    as_root env DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth xdotool postgresql >/dev/null
 fi
 
 read -r version cluster _ < <(pg_lsclusters -h | head -n 1)

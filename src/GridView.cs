@@ -124,6 +124,13 @@ namespace Sirius
         public int ListNumber { get; set; }
         public StringAlignment StringAlignment { get; set; }
 
+        /// <summary>
+        /// a display column: it opens no editor, so the grid keeps the keys (Space ticks the row)
+        /// </summary>
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
+        {
+        }
+
         protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
         {
             g.FillRectangle(backBrush, bounds);
@@ -133,7 +140,8 @@ namespace Sirius
                 format.Alignment = StringAlignment;
                 format.LineAlignment = StringAlignment.Center;
                 format.Trimming = StringTrimming.EllipsisCharacter;
-                g.DrawString(Convert.ToString(((DataRowView)source.List[rowNum])[ListNumber]), m_Font, foreBrush, bounds, format);
+                // the grid may paint a row that a shrunk list no longer holds: the column style reads it safely
+                g.DrawString(Convert.ToString(GetColumnValueAtRow(source, rowNum)), m_Font, foreBrush, bounds, format);
             }
         }
     }
@@ -152,6 +160,13 @@ namespace Sirius
         }
 
         public int ListNumber { get; set; }
+
+        /// <summary>
+        /// a display column: it opens no editor, so the grid keeps the keys (Space ticks the row)
+        /// </summary>
+        protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
+        {
+        }
 
         protected override void Paint(Graphics g, Rectangle bounds, CurrencyManager source, int rowNum, Brush backBrush, Brush foreBrush, bool alignToRight)
         {

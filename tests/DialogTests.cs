@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -75,11 +77,22 @@ namespace ExpImpCodeBars.Tests
             using (var main = Harness.Open())
             {
                 main.Call("MnZaznaczWszystkieClick", null, null);
+                // the current row lies below the rows that the filter leaves: as the list shrinks
+                // the grid moves its current cell and paints at once, before it counts the rows again
+                main.Grid.CurrentRowIndex = 3;
+                EventHandler paint = delegate
+                {
+                    using (Bitmap bitmap = new Bitmap(main.Grid.Width, main.Grid.Height))
+                        main.Grid.DrawToBitmap(bitmap, main.Grid.ClientRectangle);
+                };
+                main.Grid.CurrentCellChanged += paint;
                 main.Click("MnFilterClick", form =>
                 {
                     Choose(Harness.Find<ComboBox>(form, "cmbGrupa"), "Nabiał");
                     Harness.Find<Button>(form, "cmdOK").PerformClick();
                 });
+                main.Grid.CurrentCellChanged -= paint;
+                Assert.True(main.Form.Visible);
                 Assert.Equal(new[] { "ZESTAW", "MLEKO" }, main.Column("w_Symbol"));
                 Assert.Equal(0L, Harness.Scalar(main.Connection, "SELECT COUNT(*) FROM #SelTowId"));
 

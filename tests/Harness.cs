@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -71,6 +72,22 @@ namespace ExpImpCodeBars.Tests
                 action();
             }
             return messages;
+        }
+
+        /// <summary>
+        /// real pointer and key input by xdotool; the window's loop runs until done or 5 s have passed
+        /// </summary>
+        public static void Input(string xdotool, Func<bool> done)
+        {
+            Application.DoEvents();
+            using (Process process = Process.Start("xdotool", xdotool))
+            {
+                for (int i = 0; i < 250 && !(process.HasExited && done()); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
         }
 
         public static T Find<T>(Form form, string name) where T : Control

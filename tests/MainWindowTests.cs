@@ -75,6 +75,12 @@ namespace ExpImpCodeBars.Tests
 
                 main.Call("MyResultGridKeyDown", grid, new KeyEventArgs(Keys.Space));
                 Assert.Equal(new[] { "SKRZYNKA" }, Selected(main));
+
+                // a real click on a name opens no editor that would take the Space from the grid
+                Rectangle name = grid.GetCellBounds(3, 3);
+                Point point = grid.PointToScreen(new Point(name.X + 5, name.Y + 5));
+                Harness.Input(string.Format("mousemove {0} {1} click 1 sleep 0.3 key space", point.X, point.Y), () => Selected(main).Length == 2);
+                Assert.Equal(new[] { "SKRZYNKA", "TRANSPORT" }, Selected(main));
             }
         }
 
