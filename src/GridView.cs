@@ -162,7 +162,7 @@ namespace Sirius
         public int ListNumber { get; set; }
 
         /// <summary>
-        /// a display column: it opens no editor, so the grid keeps the keys (Space ticks the row)
+        /// a display column: it opens no editor, which would cover the arrow with the product's id
         /// </summary>
         protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string displayText, bool cellIsVisible)
         {
