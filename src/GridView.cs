@@ -64,6 +64,8 @@ namespace Sirius
             // a column that the bound table lacks (w_PLU in import mode) leaves the order as it is
             if (dataView.Table.Columns.Contains(column))
                 dataView.Sort = column + (SortAscent ? " ASC" : " DESC");
+            // Mono's grid repaints on a reset of its list only when the row count changes
+            Invalidate();
             if (SortChanged != null) SortChanged(this, EventArgs.Empty);
         }
 

@@ -120,9 +120,13 @@ namespace ExpImpCodeBars.Tests
 
                 GridView grid = main.Grid;
                 Rectangle symbol = grid.GetCellBounds(0, 2);
+                Rectangle invalid = Rectangle.Empty;
+                grid.Invalidated += (sender, e) => invalid = Rectangle.Union(invalid, e.InvalidRect);
                 typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, symbol.X + 5, symbol.Y - 5, 0) });
                 Assert.Equal(new[] { "MLEKO", "SKRZYNKA", "TRANSPORT", "ZESTAW" }, main.Column("w_Symbol"));
+                // the rows are drawn again in their new order
+                Assert.True(invalid.Contains(grid.GetCellBounds(3, 2)));
                 Assert.Equal(new[] { "mnSymbol", "mnRosnaco" }, Checked(main));
             }
         }
