@@ -159,6 +159,8 @@ namespace Sirius
         {
             m_Grid = grid;
             ListNumber = -1;
+            // the grid repaints only the cells that the current cell leaves and enters
+            grid.CurrentCellChanged += (sender, e) => grid.Invalidate();
         }
 
         public int ListNumber { get; set; }

@@ -99,6 +99,11 @@ namespace ExpImpCodeBars.Tests
             {
                 Assert.Equal(new[] { "Koniec importu danych: Import z pliku <" + Harness.Key("Parametry").GetValue("ImportFile") + "> został zakończony pomyślnie." }, main.Click("MnImportClick"));
                 Assert.Equal(new[] { "MLEKO", "SKRZYNKA" }, main.Column("w_Symbol").OrderBy(symbol => symbol));
+                // the arrow follows the current row
+                System.Drawing.Rectangle invalid = System.Drawing.Rectangle.Empty;
+                main.Grid.Invalidated += (sender, e) => invalid = System.Drawing.Rectangle.Union(invalid, e.InvalidRect);
+                main.Grid.CurrentCell = new System.Windows.Forms.DataGridCell(1, 2);
+                Assert.True(invalid.Contains(System.Drawing.Rectangle.Union(main.Grid.GetCellBounds(0, 0), main.Grid.GetCellBounds(1, 0))));
             }
             // new ids follow one past the highest that is left (ZESTAW's 10), as the import's comment gives
             Assert.Equal("JOGURT:5900006000066:: MLEKO:5900001000011:101:12=2000000000011,13=2000000000028 SER:5900005000055::4=2000000000042"
