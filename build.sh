@@ -12,8 +12,15 @@ if ! dpkg -s mono-complete xvfb xauth xdotool postgresql >/dev/null 2>&1; then
     as_root env DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mono-complete xvfb xauth xdotool postgresql >/dev/null
 fi
 
-read -r version cluster _ < <(pg_lsclusters -h | head -n 1)
-pg_ctlcluster "$version" "$cluster" status >/dev/null 2>&1 || as_root pg_ctlcluster "$version" "$cluster" start
+# The cluster's status is not trusted: a server killed with its machine leaves lock files whose pid a new process
+# may hold. Wait while a server starts up; where none runs, clear its socket lock and start one.
+read -r version cluster port _ < <(pg_lsclusters -h | head -n 1)
+for _ in $(seq 30); do
+    pg_isready -q -p "$port" && break
+    pgrep -u postgres -x postgres >/dev/null || { as_root rm -f "/var/run/postgresql/.s.PGSQL.$port.lock"
+        as_root pg_ctlcluster "$version" "$cluster" start; }
+    sleep 1
+done
 as_postgres psql -qtAc "SELECT 1 FROM pg_roles WHERE rolname = 'expimp'" | grep -q 1 \
     || as_postgres psql -qc "CREATE ROLE expimp LOGIN PASSWORD 'expimp'"
 as_postgres psql -qtAc "SELECT 1 FROM pg_database WHERE datname = 'expimp'" | grep -q 1 \
