@@ -688,6 +688,8 @@ namespace ExpImpCodeBars {
 			}
 			else dataView = GetTableStructure();
 			myResultGrid.DataSource = dataView;
+			// The new list comes unticked, so #SelTowId is emptied with it.
+			MnOdznaczWszystkieClick(null, null);
 			FormatGrid(myResultGrid);
 			myResultGrid.SortAscent = true;
 			myResultGrid.SortedColumn = 1;

@@ -138,10 +138,12 @@ namespace ExpImpCodeBars.Tests
             using (var main = Harness.Open())
             {
                 main.Menu("mnNazwa").PerformClick();
+                main.Call("MnZaznaczWszystkieClick", null, null);
                 Harness.Sql("INSERT INTO tw__Towar (tw_Id, tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (7, 1, 'CHLEB', 'Chleb razowy')");
                 main.Menu("mnOdswiez").PerformClick();
                 Assert.Equal(new[] { "Chleb razowy", "Mleko 2%", "Skrzynka zwrotna", "Usługa transportowa", "Zestaw śniadaniowy" }, main.Column("w_Nazwa"));
                 Assert.Equal(new[] { "mnNazwa", "mnRosnaco" }, Checked(main));
+                Assert.Equal(0L, Harness.Scalar(main.Connection, "SELECT COUNT(*) FROM #SelTowId"));
             }
         }
     }
