@@ -445,14 +445,22 @@ namespace ExpImpCodeBars {
 			// Only products whose ids are in #SelTowId are exported. That table, not the grid's
 			// w_IsSelect column, decides what is written.
 			sqlCommand += " INNER JOIN #SelTowId ON w_Kody.w_Id = #SelTowId.w_Id";
-			DataView dataView = DataInterface.GetDataView(_connection, sqlCommand);
-			Application.DoEvents();
-			// wypisanie danych ...
-			dataView.ToTable().WriteXml(_plik, System.Data.XmlWriteMode.WriteSchema);
-			m_bProcessing = false;
-			lWait.Visible = false;
-			this.Cursor = _cursor;
-			this.Refresh();
+			try {
+				DataView dataView = DataInterface.GetDataView(_connection, sqlCommand);
+				Application.DoEvents();
+				// wypisanie danych ...
+				dataView.ToTable().WriteXml(_plik, System.Data.XmlWriteMode.WriteSchema);
+			}
+			catch(Exception ex) {
+				MessageBox.Show(this, "Podczas eksportu kodów kreskowych wystąpił błąd." + Environment.NewLine + ex.Message, "Błąd eksportu", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			finally {
+				m_bProcessing = false;
+				lWait.Visible = false;
+				this.Cursor = _cursor;
+				this.Refresh();
+			}
 			MessageBox.Show(this, "Eksport do pliku <" + _plik + "> został zakończony pomyślnie.", "Koniec eksportu danych", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 

@@ -71,6 +71,13 @@ namespace ExpImpCodeBars.Tests
                 Harness.Key("Parametry").SetValue("ExportFile", file);
                 Assert.Empty(main.Click("MnEksportClick"));
                 Assert.False(File.Exists(file));
+
+                // a file that can't be written is reported, and the next export runs
+                main.Call("MnZaznaczWszystkieClick", null, null);
+                Harness.Key("Parametry").SetValue("ExportFile", Path.Combine(file, "kody.xml"));
+                Assert.StartsWith("Błąd eksportu: Podczas eksportu kodów kreskowych wystąpił błąd.", main.Click("MnEksportClick").Single());
+                Harness.Key("Parametry").SetValue("ExportFile", file);
+                Assert.Equal(new[] { "Koniec eksportu danych: Eksport do pliku <" + file + "> został zakończony pomyślnie." }, main.Click("MnEksportClick"));
             }
         }
 
