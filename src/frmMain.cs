@@ -7,6 +7,7 @@ using Microsoft.Win32;
 using Sirius;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 namespace ExpImpCodeBars {
 
@@ -831,8 +832,8 @@ namespace ExpImpCodeBars {
 					}
 				}
 				
-				if (myFilter.txtSymbol.Text.Trim().Length > 0) rowFilter += " AND (w_Symbol LIKE '%" + myFilter.txtSymbol.Text.Trim().Replace("'", "''") + "%')";
-				if (myFilter.txtNazwa.Text.Trim().Length > 0) rowFilter += " AND (w_Nazwa LIKE '%" + myFilter.txtNazwa.Text.Trim().Replace("'", "''") + "%')";
+				if (myFilter.txtSymbol.Text.Trim().Length > 0) rowFilter += " AND (w_Symbol LIKE '%" + Regex.Replace(myFilter.txtSymbol.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%')";
+				if (myFilter.txtNazwa.Text.Trim().Length > 0) rowFilter += " AND (w_Nazwa LIKE '%" + Regex.Replace(myFilter.txtNazwa.Text.Trim(), @"[\[\]*%]", "[$0]").Replace("'", "''") + "%')";
 				if (myFilter.cmbGrupa.Text.Trim().Length > 0) {
 					Int32 _index;
 					Int32.TryParse(((ComboItem)myFilter.cmbGrupa.Items[myFilter.cmbGrupa.SelectedIndex]).Value.ToString(), out _index);

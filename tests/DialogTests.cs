@@ -119,6 +119,16 @@ namespace ExpImpCodeBars.Tests
 
                 main.Call("MnDeleteFilterClick", null, null);
                 Assert.Equal(4, main.Grid.Count);
+
+                // a wildcard or bracket, typed or pasted, is matched as a plain character
+                Harness.Sql("INSERT INTO tw__Towar (tw_Id, tw_Rodzaj, tw_Symbol, tw_Nazwa) VALUES (7, 1, 'KABEL', 'Kabel 3*1,5 [m]')");
+                main.Menu("mnOdswiez").PerformClick();
+                main.Click("MnFilterClick", form =>
+                {
+                    Harness.Find<TextBox>(form, "txtNazwa").Text = "3*1,5 [";
+                    Harness.Find<Button>(form, "cmdOK").PerformClick();
+                });
+                Assert.Equal(new[] { "KABEL" }, main.Column("w_Symbol"));
             }
         }
 
