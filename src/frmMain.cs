@@ -415,7 +415,7 @@ namespace ExpImpCodeBars {
 			}
 			this.Cursor = Cursors.WaitCursor;
 			m_bProcessing = true;
-			lWait.Visible = true;
+			panelWait.Visible = true;
 			this.Refresh();
 			using(OleDbCommand cmd = _connection.CreateCommand()) {
 				cmd.CommandText = "SELECT COUNT(*) FROM #SelTowId";
@@ -425,7 +425,7 @@ namespace ExpImpCodeBars {
 			//Sprawdzenie czy są zaznaczone jakieś towary
 			if (_count == 0) {
 				m_bProcessing = false;
-				lWait.Visible = false;
+				panelWait.Visible = false;
 				this.Cursor = _cursor;
 				this.Refresh();
 				return;
@@ -458,7 +458,7 @@ namespace ExpImpCodeBars {
 			}
 			finally {
 				m_bProcessing = false;
-				lWait.Visible = false;
+				panelWait.Visible = false;
 				this.Cursor = _cursor;
 				this.Refresh();
 			}
@@ -486,7 +486,7 @@ namespace ExpImpCodeBars {
 			}		
 			this.Cursor = Cursors.WaitCursor;
 			m_bProcessing = true;
-			lWait.Visible = true;
+			panelWait.Visible = true;
 			this.Refresh();
 			OleDbTransaction _trn = _connection.BeginTransaction();
 			DataView _dataView = null;
@@ -544,7 +544,7 @@ namespace ExpImpCodeBars {
 					_trn.Dispose();
 					MessageBox.Show(this, "Niepoprawny plik z kodami kreskowymi." + Environment.NewLine + _plik + Environment.NewLine + ex.Message, "Niepoprawny plik", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					m_bProcessing = false;
-					lWait.Visible = false;
+					panelWait.Visible = false;
 					myProgressBar.Visible = false;
 					this.Cursor = _cursor;
 					this.Refresh();
@@ -632,7 +632,7 @@ namespace ExpImpCodeBars {
 					myResultGrid.Focus();
 					Application.DoEvents();
 					m_bProcessing = false;
-					lWait.Visible = false;
+					panelWait.Visible = false;
 					myProgressBar.Visible = false;
 					this.Cursor = _cursor;
 					this.Refresh();
