@@ -44,10 +44,11 @@ namespace ExpImpCodeBars
         {
             // The COM connection object is cast through object to ADODB.Connection, so the call
             // fails at run time if the host passes another type.
-            frmMain frm = new frmMain((ADODB.Connection)(object)pZestawienieComDane.Connection, pZestawienieComDane.PersonelIdentyfikator);
-            
-            // The form is shown modally and is not disposed here after it closes.
-            frm.ShowDialog();
+            using (frmMain frm = new frmMain((ADODB.Connection)(object)pZestawienieComDane.Connection, pZestawienieComDane.PersonelIdentyfikator))
+            {
+                // The form is shown modally and is disposed here after it closes.
+                frm.ShowDialog();
+            }
         }
 
     }

@@ -791,6 +791,7 @@ namespace ExpImpCodeBars {
 			size = (int)(this.Font.GetHeight() * 1.25) * gv.RowLines;
 			// This reads AppPrefsKey without a null check, unlike the column widths above.
 			Int32.TryParse(AppPrefsKey.GetValue("RowHeight", size).ToString(), out size);
+			AppPrefsKey.Close();
 			gv.RowHeight = size;
 			gv.TableStyles.Clear();
 			dataGridTableStyle.AllowSorting = false;

@@ -50,6 +50,7 @@ namespace ExpImpCodeBars
 
                 oValue = rkKey.GetValue("ImportFile", "");
                 txtImportFile.Text = oValue.ToString();
+                rkKey.Close();
             }
 
             using (myCommand = new OleDbCommand())
@@ -127,6 +128,7 @@ namespace ExpImpCodeBars
             {
                 rkKey.SetValue("ExportFile", txtExportFile.Text);
                 rkKey.SetValue("ImportFile", txtImportFile.Text);
+                rkKey.Close();
             }
 
                 using (myCommand = new OleDbCommand())
