@@ -698,7 +698,10 @@ namespace ExpImpCodeBars {
 			else dataView = GetTableStructure();
 			myResultGrid.DataSource = dataView;
 			// The new list comes unticked, so #SelTowId is emptied with it.
-			MnOdznaczWszystkieClick(null, null);
+			using(OleDbCommand cmd = _connection.CreateCommand()) {
+				cmd.CommandText = "DELETE FROM #SelTowId";
+				cmd.ExecuteNonQuery();
+			}
 			FormatGrid(myResultGrid);
 			myResultGrid.SortAscent = true;
 			myResultGrid.SortedColumn = 1;
