@@ -142,7 +142,7 @@ namespace ExpImpCodeBars {
 				// Sprawdź uprawnienia - kartoteka towarów oraz uprawnienia do modyfikowania
 				using(OleDbCommand cmd = _connection.CreateCommand()) {
 					cmd.CommandText = "SELECT uz_Id FROM pd_Uzytkownik WHERE (uz_Identyfikator = ?)";
-					cmd.Parameters.AddWithValue("@Identyfikator", (object)m_strPersonelIdentyfikator ?? String.Empty);
+					cmd.Parameters.AddWithValue("@Identyfikator", m_strPersonelIdentyfikator ?? String.Empty);
 					object o_temp;
 					Int32 i_IDPersonelu = 0;
 					o_temp = cmd.ExecuteScalar();
@@ -177,7 +177,7 @@ namespace ExpImpCodeBars {
 
 				myResultGrid.DataSource = GetTableStructure(); 
 				FormatGrid(myResultGrid);
-				this.ActiveControl = (Control)myResultGrid;
+				this.ActiveControl = myResultGrid;
 				myResultGrid.Focus();
 				myResultGrid.SortChanged += new System.EventHandler(this.SortChanged);
 				// This sorts by the first entry on the Sort menu. SortChanged is hooked up first,
@@ -628,7 +628,7 @@ namespace ExpImpCodeBars {
 					myResultGrid.SortAscent = true;
 					myResultGrid.SortedColumn = 1;
 					myResultGrid.MakeSort();
-					this.ActiveControl = (Control)myResultGrid;
+					this.ActiveControl = myResultGrid;
 					myResultGrid.Focus();
 					Application.DoEvents();
 					m_bProcessing = false;
@@ -706,7 +706,7 @@ namespace ExpImpCodeBars {
 			myResultGrid.SortAscent = true;
 			myResultGrid.SortedColumn = 1;
 			myResultGrid.MakeSort();
-			this.ActiveControl = (Control)myResultGrid;
+			this.ActiveControl = myResultGrid;
 			myResultGrid.Focus();
 			Application.DoEvents();
 			this.Cursor = _cursor;
@@ -917,7 +917,7 @@ namespace ExpImpCodeBars {
 			int oldSC = myResultGrid.SortedColumn - 1; // Pierwsza kolumna jest zerowa ale to ręczne pole wyboru.
 			int oldSortPos = -1;
 			for (int i = 0; i < mnUporzadkuj.DropDownItems.Count; i++) {
-				if ((mnUporzadkuj.DropDownItems[i]).Available) oldSortPos++;
+				if (mnUporzadkuj.DropDownItems[i].Available) oldSortPos++;
 				((ToolStripMenuItem)mnUporzadkuj.DropDownItems[i]).Checked = false;
 				if (oldSC == oldSortPos) ((ToolStripMenuItem)mnUporzadkuj.DropDownItems[i]).Checked = true;
 			}
@@ -967,7 +967,7 @@ namespace ExpImpCodeBars {
 					AppPrefsKey = Registry.CurrentUser.CreateSubKey(AppPrefsPath);
 				if (AppPrefsKey != null) {
 					AppPrefsKey.SetValue("State", (int)WindowState);
-					if ((int)WindowState == (int)FormWindowState.Normal) {
+					if (WindowState == FormWindowState.Normal) {
 						AppPrefsKey.SetValue("X", this.Left);
 						AppPrefsKey.SetValue("Y", this.Top);
 						AppPrefsKey.SetValue("Width", this.Width);
