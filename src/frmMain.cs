@@ -378,13 +378,13 @@ namespace ExpImpCodeBars {
 		}
 
 		void MnParametryClick(object sender, System.EventArgs e) {
-			bool _importT = m_bImport;
+			bool _wasImport = m_bImport;
 			using(frmParametry _frmParametry = new frmParametry(_connection, m_bIsBoss)) {
 				if (_frmParametry.ShowDialog(this) == DialogResult.OK) {
 					ReadParameters();
 					// The grid is rebuilt only when the mode really changes, because import mode
 					// shows an empty list and hides Refresh.
-					if(_importT != m_bImport) {
+					if(_wasImport != m_bImport) {
 						ChangeGUI();
 						GetData();
 						MnDeleteFilterClick(null, null);
@@ -914,12 +914,12 @@ namespace ExpImpCodeBars {
 		private void SortChanged(object sender, System.EventArgs arg) {
 			// Grid columns are counted from 1 because column 0 is the tick box, and menu items are
 			// counted from 0. Hidden menu items do not advance the position.
-			int oldSC = myResultGrid.SortedColumn - 1; // Pierwsza kolumna jest zerowa ale to ręczne pole wyboru.
-			int oldSortPos = -1;
+			int sortedColumn = myResultGrid.SortedColumn - 1; // Pierwsza kolumna jest zerowa ale to ręczne pole wyboru.
+			int menuPos = -1;
 			for (int i = 0; i < mnUporzadkuj.DropDownItems.Count; i++) {
-				if (mnUporzadkuj.DropDownItems[i].Available) oldSortPos++;
+				if (mnUporzadkuj.DropDownItems[i].Available) menuPos++;
 				((ToolStripMenuItem)mnUporzadkuj.DropDownItems[i]).Checked = false;
-				if (oldSC == oldSortPos) ((ToolStripMenuItem)mnUporzadkuj.DropDownItems[i]).Checked = true;
+				if (sortedColumn == menuPos) ((ToolStripMenuItem)mnUporzadkuj.DropDownItems[i]).Checked = true;
 			}
 			if (myResultGrid.SortAscent) {
 				mnRosnaco.Checked = true;

@@ -37,7 +37,7 @@ namespace ExpImpCodeBars
 
             string strSQLText = string.Empty;
             int IsImport = 0;
-	        int iOtherType = 0;
+	        int iPLU = 0;
 
             // pobranie parametrów
             rkKey = Registry.CurrentUser.CreateSubKey(DataInterface.AppRegistryPath + "\\Parametry");
@@ -76,7 +76,7 @@ namespace ExpImpCodeBars
                     if (!Convert.IsDBNull(oValue))
                     {
                         // adr_Poczta holds the PLU flag: any non-zero value ticks the box.
-                        Int32.TryParse(oValue.ToString(), out iOtherType);
+                        Int32.TryParse(oValue.ToString(), out iPLU);
                     }
                 }
                 myReader.Close();
@@ -102,7 +102,7 @@ namespace ExpImpCodeBars
             // Only when A_bIsBoss is true can the user change the mode; the file paths stay
             // editable either way.
             gbMode.Enabled = m_bIsBoss;
-            checkPLU.Checked = (iOtherType != 0);
+            checkPLU.Checked = (iPLU != 0);
         }
 
         /// <summary>
